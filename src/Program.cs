@@ -1,0 +1,42 @@
+using System;
+
+namespace CodeUpdaterUninstall
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string pMatchingSegment;
+            string[] apSplit;
+            string productid;
+            string filename;
+            System.Diagnostics.Process process;
+
+            foreach (var s in args)
+            {
+                pMatchingSegment = s;
+
+                // Only the first '=' matters for the check; text after a second '=' is dropped, so
+                // "/u=a=b" passes just "a" to msiexec.
+                apSplit = pMatchingSegment.Split('=');
+
+                if (apSplit[0].ToLower() == "/u" && apSplit.Length > 1)
+                {
+                    // Quotes are stripped because the code re-adds its own pair; a stray quote
+                    // would break msiexec argument parsing.
+                    productid = apSplit[1].Replace("\"", "");
+
+                    filename = Environment.GetFolderPath(Environment.SpecialFolder.System);
+
+                    process = new System.Diagnostics.Process();
+
+                    process.StartInfo.FileName = filename + "\\msiexec.exe";
+                    process.StartInfo.Arguments = " /x \"" + productid + "\"";
+                    // Not awaited, so several /u arguments start concurrent uninstalls.
+                    process.Start();
+                }
+            }
+
+        }
+    }
+}
