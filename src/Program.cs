@@ -16,9 +16,7 @@ namespace CodeUpdaterUninstall
             {
                 pMatchingSegment = s;
 
-                // Only the first '=' matters for the check; text after a second '=' is dropped, so
-                // "/u=a=b" passes just "a" to msiexec.
-                apSplit = pMatchingSegment.Split('=');
+                apSplit = pMatchingSegment.Split('=', 2);
 
                 if (apSplit[0].ToLower() == "/u" && apSplit.Length > 1)
                 {
@@ -32,8 +30,9 @@ namespace CodeUpdaterUninstall
 
                     process.StartInfo.FileName = filename + "\\msiexec.exe";
                     process.StartInfo.Arguments = " /x \"" + productid + "\"";
-                    // Not awaited, so several /u arguments start concurrent uninstalls.
+                    // Awaited, so several /u arguments uninstall one after another, in the order given.
                     process.Start();
+                    process.WaitForExit();
                 }
             }
 
