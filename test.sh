@@ -1,7 +1,16 @@
 #!/bin/sh
-# Builds the program and runs it with stubs/ first on PATH; compares what the msiexec stand-in printed.
+# Builds the program and runs it with a slow msiexec first on PATH, which sleeps as an uninstall takes time
+# and then runs the stand-in in stubs/; compares what that printed by the time the program ended.
 dotnet build src || exit 1
-PATH="$PWD/stubs:$PATH"
+tmp=$(mktemp -d)
+trap 'rm -rf "$tmp"' EXIT
+cat > "$tmp/\\msiexec.exe" <<EOF
+#!/bin/sh
+sleep 1
+exec "$PWD/stubs/\\msiexec.exe" "\$@"
+EOF
+chmod +x "$tmp/\\msiexec.exe"
+PATH="$tmp:$PATH"
 passed=0
 failed=0
 
@@ -10,7 +19,8 @@ check() # name, expected lines, arguments
     name=$1
     want=$2
     shift 2
-    got=$(src/bin/Debug/net10.0/CodeUpdaterUninstall "$@")
+    src/bin/Debug/net10.0/CodeUpdaterUninstall "$@" > "$tmp/out"
+    got=$(cat "$tmp/out")
     if [ "$got" = "$want" ]; then
         passed=$((passed + 1))
     else
