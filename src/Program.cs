@@ -6,7 +6,7 @@ namespace CodeUpdaterUninstall
     {
         static void Main(string[] args)
         {
-            string pMatchingSegment;
+            string argument;
             string[] apSplit;
             string productid;
             string filename;
@@ -14,9 +14,9 @@ namespace CodeUpdaterUninstall
 
             foreach (var s in args)
             {
-                pMatchingSegment = s;
+                argument = s;
 
-                apSplit = pMatchingSegment.Split('=', 2);
+                apSplit = argument.Split('=', 2);
 
                 if (apSplit[0].ToLower() == "/u" && apSplit.Length > 1)
                 {
