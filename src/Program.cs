@@ -7,7 +7,7 @@ namespace CodeUpdaterUninstall
         static void Main(string[] args)
         {
             string argument;
-            string[] apSplit;
+            string[] parts;
             string productid;
             string filename;
             System.Diagnostics.Process process;
@@ -16,13 +16,13 @@ namespace CodeUpdaterUninstall
             {
                 argument = s;
 
-                apSplit = argument.Split('=', 2);
+                parts = argument.Split('=', 2);
 
-                if (apSplit[0].ToLower() == "/u" && apSplit.Length > 1)
+                if (parts[0].ToLower() == "/u" && parts.Length > 1)
                 {
                     // Quotes are stripped because the code re-adds its own pair; a stray quote
                     // would break msiexec argument parsing.
-                    productid = apSplit[1].Replace("\"", "");
+                    productid = parts[1].Replace("\"", "");
 
                     filename = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
