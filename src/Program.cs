@@ -9,7 +9,7 @@ namespace CodeUpdaterUninstall
             string argument;
             string[] parts;
             string productid;
-            string filename;
+            string systemFolder;
             System.Diagnostics.Process process;
 
             foreach (var s in args)
@@ -24,11 +24,11 @@ namespace CodeUpdaterUninstall
                     // would break msiexec argument parsing.
                     productid = parts[1].Replace("\"", "");
 
-                    filename = Environment.GetFolderPath(Environment.SpecialFolder.System);
+                    systemFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
 
                     process = new System.Diagnostics.Process();
 
-                    process.StartInfo.FileName = filename + "\\msiexec.exe";
+                    process.StartInfo.FileName = systemFolder + "\\msiexec.exe";
                     process.StartInfo.Arguments = " /x \"" + productid + "\"";
                     // Awaited, so several /u arguments uninstall one after another, in the order given.
                     process.Start();
